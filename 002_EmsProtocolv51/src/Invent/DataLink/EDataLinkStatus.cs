@@ -1,0 +1,10 @@
+namespace Invent.DataLink
+{
+	public enum EDataLinkStatus
+	{
+		Disconnected,
+		Connecting,
+		Connected,
+		Disconnecting
+	}
+}

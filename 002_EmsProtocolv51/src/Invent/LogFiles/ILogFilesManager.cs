@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace Invent.LogFiles
+{
+    public interface ILogFilesManager
+    {
+        List<FileListEntry> ListFiles();
+        void ClearFiles();
+    }
+}

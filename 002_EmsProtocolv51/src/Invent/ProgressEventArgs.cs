@@ -1,0 +1,9 @@
+using System;
+
+namespace Invent
+{
+    public class ProgressEventArgs : EventArgs
+    {
+        public double Progress;
+    }
+}
