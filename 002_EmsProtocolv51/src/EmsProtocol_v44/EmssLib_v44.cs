@@ -1805,26 +1805,11 @@ namespace EmsProtocol_v44
 	}
 
 	[StructLayout(LayoutKind.Sequential, Pack = 1)]
-	public struct TReqReadLock
-	{
-		public byte Length;
-		public byte Type;
-	}
-
-	[StructLayout(LayoutKind.Sequential, Pack = 1)]
 	public struct TReqReadParam
 	{
 		public byte Length;
 		public byte Type;
 		public byte ParamId;
-	}
-
-	[StructLayout(LayoutKind.Sequential, Pack = 1)]
-	public struct TReqReadTable
-	{
-		public byte Length;
-		public byte Type;
-		public byte BlockId;
 	}
 
 

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using JetronicProtocol_v40;
 using static Invent.CalibrationStorageItem;
-using static ElroRio.Locale;
+using ElroRio.Locale;
 using Invent.Protocol;
 
 namespace Invent

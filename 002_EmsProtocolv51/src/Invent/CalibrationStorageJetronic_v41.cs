@@ -1,8 +1,10 @@
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using JetronicProtocol_v41;
+using ParamStruct = JetronicProtocol_v40.ParamStruct;
+using ParamStruct2 = JetronicProtocol_v40.ParamStruct2;
 using static Invent.CalibrationStorageItem;
-using static ElroRio.Locale;
+using ElroRio.Locale;
 using Invent.Protocol;
 
 namespace Invent

@@ -1,13 +1,13 @@
 using System;
 using JetronicProtocol_v40;
 using static Invent.CalibrationStorageItem;
-using static ElroRio.Locale;
+using ElroRio.Locale;
 using Invent.Protocol;
 
 using MEParamField = System.String;
 using MERecordStruct = System.Type;
 using MEDefaultStorageIndex = System.Int32;
-using static Invent.ParamListBase;
+using static Invent.Calibrations.ParamListBase;
 
 namespace Invent
 {

@@ -18,32 +18,32 @@ namespace JetronicProtocol_v41
     
         public InventTables() {
              
-                Add(new InventTableDesc() { Name = "GridRpm8IdleAngle", Id = 0, Count = 1, SizeX = 8, SizeY = 1 } );
-                Add(new InventTableDesc() { Name = "GridRpm16", Id = 1, Count = 1, SizeX = 16, SizeY = 1 } );
-                Add(new InventTableDesc() { Name = "sDefaultAirTCorr", Id = 2, Count = 1, SizeX = 16, SizeY = 1 } );
-                Add(new InventTableDesc() { Name = "DefaultCltConv", Id = 3, Count = 1, SizeX = 16, SizeY = 6 } );
-                Add(new InventTableDesc() { Name = "DefaultIatConv", Id = 4, Count = 1, SizeX = 16, SizeY = 6 } );
-                Add(new InventTableDesc() { Name = "DefaultInjLag", Id = 5, Count = 1, SizeX = 8, SizeY = 8 } );
-                Add(new InventTableDesc() { Name = "DefaultInjFlow", Id = 6, Count = 1, SizeX = 8, SizeY = 1 } );
-                Add(new InventTableDesc() { Name = "SensorCltConv", Id = 7, Count = 1, SizeX = 16, SizeY = 1 } );
-                Add(new InventTableDesc() { Name = "SensorIatConv", Id = 8, Count = 1, SizeX = 16, SizeY = 1 } );
-                Add(new InventTableDesc() { Name = "SensorAirChargeHeatSoak", Id = 9, Count = 1, SizeX = 12, SizeY = 1 } );
-                Add(new InventTableDesc() { Name = "SensorAfsEmulator", Id = 10, Count = 1, SizeX = 16, SizeY = 16 } );
-                Add(new InventTableDesc() { Name = "SensorThrottle100kpa", Id = 11, Count = 1, SizeX = 8, SizeY = 1 } );
-                Add(new InventTableDesc() { Name = "InjVe3d", Id = 12, Count = 1, SizeX = 16, SizeY = 16 } );
-                Add(new InventTableDesc() { Name = "InjLambdaMult3d", Id = 13, Count = 1, SizeX = 16, SizeY = 16 } );
-                Add(new InventTableDesc() { Name = "InjLag", Id = 14, Count = 1, SizeX = 8, SizeY = 1 } );
-                Add(new InventTableDesc() { Name = "InjTransientByRpm", Id = 15, Count = 1, SizeX = 8, SizeY = 1 } );
-                Add(new InventTableDesc() { Name = "InjCltCorr", Id = 16, Count = 1, SizeX = 16, SizeY = 1 } );
-                Add(new InventTableDesc() { Name = "sInjAirChargeTempCorr", Id = 17, Count = 1, SizeX = 16, SizeY = 1 } );
-                Add(new InventTableDesc() { Name = "IgnAngle3d1", Id = 18, Count = 1, SizeX = 16, SizeY = 16 } );
-                Add(new InventTableDesc() { Name = "IgnAngle3d2", Id = 19, Count = 1, SizeX = 16, SizeY = 16 } );
-                Add(new InventTableDesc() { Name = "sIgnIdleAngle", Id = 20, Count = 1, SizeX = 8, SizeY = 1 } );
-                Add(new InventTableDesc() { Name = "sIgnCltCorr", Id = 21, Count = 1, SizeX = 16, SizeY = 1 } );
-                Add(new InventTableDesc() { Name = "sIgnChargeTCorr", Id = 22, Count = 1, SizeX = 16, SizeY = 1 } );
-                Add(new InventTableDesc() { Name = "DwellByVolt", Id = 23, Count = 1, SizeX = 8, SizeY = 1 } );
-                Add(new InventTableDesc() { Name = "DwellByRpm", Id = 24, Count = 1, SizeX = 8, SizeY = 1 } );
-                Add(new InventTableDesc() { Name = "IdleRpm", Id = 25, Count = 1, SizeX = 16, SizeY = 1 } );
+                Add(new InventTableDesc() { Name = "GridRpm8IdleAngle", Id = 0, Count = 1, SizeX = 8, SizeY = 1, Offset = 0 } );
+                Add(new InventTableDesc() { Name = "GridRpm16", Id = 1, Count = 1, SizeX = 16, SizeY = 1, Offset = 8 } );
+                Add(new InventTableDesc() { Name = "sDefaultAirTCorr", Id = 2, Count = 1, SizeX = 16, SizeY = 1, Offset = 24 } );
+                Add(new InventTableDesc() { Name = "DefaultCltConv", Id = 3, Count = 1, SizeX = 16, SizeY = 6, Offset = 40 } );
+                Add(new InventTableDesc() { Name = "DefaultIatConv", Id = 4, Count = 1, SizeX = 16, SizeY = 6, Offset = 136 } );
+                Add(new InventTableDesc() { Name = "DefaultInjLag", Id = 5, Count = 1, SizeX = 8, SizeY = 8, Offset = 232 } );
+                Add(new InventTableDesc() { Name = "DefaultInjFlow", Id = 6, Count = 1, SizeX = 8, SizeY = 1, Offset = 296 } );
+                Add(new InventTableDesc() { Name = "SensorCltConv", Id = 7, Count = 1, SizeX = 16, SizeY = 1, Offset = 304 } );
+                Add(new InventTableDesc() { Name = "SensorIatConv", Id = 8, Count = 1, SizeX = 16, SizeY = 1, Offset = 320 } );
+                Add(new InventTableDesc() { Name = "SensorAirChargeHeatSoak", Id = 9, Count = 1, SizeX = 12, SizeY = 1, Offset = 336 } );
+                Add(new InventTableDesc() { Name = "SensorAfsEmulator", Id = 10, Count = 1, SizeX = 16, SizeY = 16, Offset = 348 } );
+                Add(new InventTableDesc() { Name = "SensorThrottle100kpa", Id = 11, Count = 1, SizeX = 8, SizeY = 1, Offset = 604 } );
+                Add(new InventTableDesc() { Name = "InjVe3d", Id = 12, Count = 1, SizeX = 16, SizeY = 16, Offset = 612 } );
+                Add(new InventTableDesc() { Name = "InjLambdaMult3d", Id = 13, Count = 1, SizeX = 16, SizeY = 16, Offset = 868 } );
+                Add(new InventTableDesc() { Name = "InjLag", Id = 14, Count = 1, SizeX = 8, SizeY = 1, Offset = 1124 } );
+                Add(new InventTableDesc() { Name = "InjTransientByRpm", Id = 15, Count = 1, SizeX = 8, SizeY = 1, Offset = 1132 } );
+                Add(new InventTableDesc() { Name = "InjCltCorr", Id = 16, Count = 1, SizeX = 16, SizeY = 1, Offset = 1140 } );
+                Add(new InventTableDesc() { Name = "sInjAirChargeTempCorr", Id = 17, Count = 1, SizeX = 16, SizeY = 1, Offset = 1156 } );
+                Add(new InventTableDesc() { Name = "IgnAngle3d1", Id = 18, Count = 1, SizeX = 16, SizeY = 16, Offset = 1172 } );
+                Add(new InventTableDesc() { Name = "IgnAngle3d2", Id = 19, Count = 1, SizeX = 16, SizeY = 16, Offset = 1428 } );
+                Add(new InventTableDesc() { Name = "sIgnIdleAngle", Id = 20, Count = 1, SizeX = 8, SizeY = 1, Offset = 1684 } );
+                Add(new InventTableDesc() { Name = "sIgnCltCorr", Id = 21, Count = 1, SizeX = 16, SizeY = 1, Offset = 1692 } );
+                Add(new InventTableDesc() { Name = "sIgnChargeTCorr", Id = 22, Count = 1, SizeX = 16, SizeY = 1, Offset = 1708 } );
+                Add(new InventTableDesc() { Name = "DwellByVolt", Id = 23, Count = 1, SizeX = 8, SizeY = 1, Offset = 1724 } );
+                Add(new InventTableDesc() { Name = "DwellByRpm", Id = 24, Count = 1, SizeX = 8, SizeY = 1, Offset = 1732 } );
+                Add(new InventTableDesc() { Name = "IdleRpm", Id = 25, Count = 1, SizeX = 16, SizeY = 1, Offset = 1740 } );
                 
     
         }

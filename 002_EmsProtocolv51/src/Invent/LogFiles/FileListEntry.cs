@@ -1,0 +1,9 @@
+namespace Invent.LogFiles
+{
+    /// <summary>
+    /// Запись списка файлов журнала
+    /// </summary>
+    public class FileListEntry
+    {
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for the Android runtime's ResourceIdManager: the one Android call that
+// 001_DashboardDroid's generated Resource class makes. It lets that part build off Android;
+// on a device the real runtime updates the resource ids.
+namespace Android.Runtime
+{
+    public static class ResourceIdManager
+    {
+        public static void UpdateIdValues()
+        {
+        }
+    }
+}
