@@ -7,7 +7,7 @@ using System.Text.RegularExpressions;
 
 namespace Invent.Protocol
 {
-    public class ProtocolEms : ProtocolBase
+    public class ProtocolEms : ProtocolBase, IProtocol
     {
         public ProtocolEms(DataLink.IDataLink link) : base(EPlatformId.Ems, link)
         {
@@ -165,7 +165,7 @@ namespace Invent.Protocol
         {
             if (Name.Length < 3) throw new ArgumentOutOfRangeException(nameof(WriteEcuName));
             if (Name.Length > 60) Name = Name.Substring(0, 60);
-            var arr = new byte[64];
+            var arr = new byte[96];
             System.Text.Encoding.ASCII.GetBytes(Name).CopyTo(arr, 0);
             var resp = await SendRequest<EmsProtocol_v51.TPacketType, EmsProtocol_v51.TReqWriteInfo, EmsProtocol_v51.TResWriteInfo>(EmsProtocol_v51.TPacketType.REQ_WRITE_INFO, new EmsProtocol_v51.TReqWriteInfo() { InfoId = 0, Data = arr });
             _debugPrint("WriteEcuName " + Name + " " + (resp == null ? "failed" : "success"));

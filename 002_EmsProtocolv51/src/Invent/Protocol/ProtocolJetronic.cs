@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 
 namespace Invent.Protocol
 {
-    public class ProtocolJetronic : ProtocolBase
+    public class ProtocolJetronic : ProtocolBase, IProtocol
     {
         public ProtocolJetronic(DataLink.IDataLink link) : base(EPlatformId.Jetronic, link)
         {
