@@ -209,10 +209,10 @@ namespace EcuStandIn
         /// </summary>
         void SendInfo()
         {
-            ushort period = (ushort)(Rpm > 0 ? 10000000 / Rpm : 0);
             byte[] info;
             if (Platform == EPlatformId.Jetronic)
             {
+                ushort period = (ushort)(Rpm > 0 ? 6250000 / Rpm : 0);     // 6.25 MHz timer
                 info = new byte[48];        // bytes 2..49 of the frame
                 info[0] = 1;                // runlevel
                 info[1] = InfoFlag;
@@ -225,6 +225,7 @@ namespace EcuStandIn
             {
                 bool shortPage = ProtocolVersion == new Version(4, 1) || ProtocolVersion == new Version(5, 1);
                 info = new byte[23 + (shortPage ? 10 : 11)];
+                ushort period = (ushort)(Rpm > 0 ? 10000000 / Rpm : 0);    // 10 MHz timer
                 info[0] = 1;                // runlevel
                 BitConverter.GetBytes(period).CopyTo(info, 4);
                 int page = slowPage++ % EmsSlowPages;

@@ -18,6 +18,7 @@ namespace EmsProtocol.Tests
             await unit.Connect(null);
             var protocol = ProtocolFactory.Create(unit.Platform, unit);
             protocol.InfoContainer = new InfoContainer();
+            protocol.InfoContainer.Clear();     // its values are shared: forget other units'
             protocol.FlagValues = new FlagValues();
             Assert.True(await protocol.IsEcuConnected());
             return protocol;

@@ -39,9 +39,10 @@ namespace Dashboard
             this.storageFolders = storageFolders;
             
             DataLink = dataLink;
-            binaryLog.DataLink = dataLink;
-
+            // subscribed before the log, so that EcuDisconnected reads the log before it is cleared
             dataLink.OnLinkStatusChanged += DataLink_OnLinkStatusChanged;
+
+            binaryLog.DataLink = dataLink;
 
             LogFilesManager = logFilesManager;
 
