@@ -11,16 +11,18 @@ namespace Example
 {
     /// <summary>
     /// Does the app's part: connects EcuManager to the ECU stand-in and shows what it reports.
-    /// Usage: ems|jetronic VERSION DIR
+    /// Usage: ems|jetronic VERSION DIR, or relay SERVER_URL
     /// </summary>
     public static class Program
     {
         public static async Task<int> Main(string[] args)
         {
+            if (args.Length == 2 && args[0] == "relay")
+                return await Relay.Run(args[1]);
             if (args.Length != 3 || !Version.TryParse(args[1], out var version)
                 || !Enum.TryParse<EPlatformId>(args[0], true, out var platform))
             {
-                Console.Error.WriteLine("usage: ems|jetronic VERSION DIR   e.g. ems 5.1 /tmp/dashboard");
+                Console.Error.WriteLine("usage: ems|jetronic VERSION DIR   e.g. ems 5.1 /tmp/dashboard\n       relay SERVER_URL   e.g. relay http://127.0.0.1:5080/relay");
                 return 2;
             }
             var folders = new StorageFolders(args[2]);
