@@ -45,6 +45,7 @@ namespace EmsProtocol.Tests
             Assert.Equal(new Version(major, minor, 20), info.FwVersion);
             Assert.Equal(new Version(6, 2), info.HwVersion);
             Assert.Equal(new DateTime(2024, 5, 17), info.ProductionDate);
+            Assert.Equal(platform == EPlatformId.Ems ? "66-46-9E-00" : "66469E00", info.EcuId);
             Assert.Equal(code, info.ProtocolVersionCode);
         }
 

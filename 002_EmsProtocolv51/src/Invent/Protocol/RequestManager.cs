@@ -41,11 +41,11 @@ namespace Invent.Protocol
                 pending = answer;
                 Send(request);
                 var done = await Task.WhenAny(answer.Task, Task.Delay(TimeoutMs));
-                pending = null;
                 return done == answer.Task ? answer.Task.Result : null;
             }
             finally
             {
+                pending = null;
                 busy.Release();
             }
         }
