@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Invent.Calibrations;
@@ -27,6 +28,15 @@ namespace EmsProtocol.Tests
                 end = t.Offset + t.SizeBytes;
             }
             Assert.True(end <= storage.TableStorage.Length, "the last table runs past the table blocks");
+        }
+
+        [Theory]
+        [MemberData(nameof(Storages))]
+        public void ProtocolVersionIsTheVersionByteOfItsRevision(ICalibrationStorage storage)
+        {
+            // CalibrationStorageEms_v44 is protocol 4.4, whose version byte is 0x44
+            var revision = storage.GetType().Name[^2..];
+            Assert.Equal(Convert.ToInt32(revision, 16), ((CalibrationStorageBase)storage).ProtocolVersion);
         }
 
         [Theory]

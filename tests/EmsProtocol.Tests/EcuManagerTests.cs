@@ -9,6 +9,7 @@ using Dashboard;
 using EcuStandIn;
 using Invent;
 using Invent.Calibrations;
+using Invent.DataLink;
 using Invent.Protocol;
 using Xunit;
 
@@ -110,6 +111,17 @@ namespace EmsProtocol.Tests
             await unit.Disconnect();
             Assert.Equal(2, Directory.GetFiles(folders.Log, "log_*.zip").Length);
             Assert.False(manager.IsLogging);
+        }
+
+        [Fact]
+        public void LogStreamIsHandedOverFromItsStart()
+        {
+            var log = new EcuBinaryStreamLog { EnableLogging = true };
+            log.ReceiveBytes(null, new BytesReceivedEventArgs { Buffer = new byte[] { 36, 1, 2 } });
+
+            using var stream = log.GetStream();
+            Assert.Equal(new byte[] { 36, 1, 2 }, new BinaryReader(stream).ReadBytes(10));
+            Assert.False(log.IsLogging);
         }
 
         [Fact]

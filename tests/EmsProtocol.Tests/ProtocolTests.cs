@@ -121,6 +121,13 @@ namespace EmsProtocol.Tests
                 unit.Errors = 1 << (int)JetronicProtocol_v40.TErrors.MapFail;
             Assert.True(await Utils.WaitForResult(2000, () => protocol.FlagValues.Errors[EErrorCode.MAP]));
             Assert.False(protocol.FlagValues.Errors[EErrorCode.CLT]);
+
+            if (platform == EPlatformId.Ems)
+            {
+                unit.DbwSystemStatus |= 1 << (int)EmsProtocol_dbw.TDbwSystemStatus.PedalFail;
+                Assert.True(await Utils.WaitForResult(2000, () => protocol.FlagValues.Errors[EErrorCode.DBW_PedalPosSensorFail]));
+                Assert.False(protocol.FlagValues.Errors[EErrorCode.DBW_PlatePosSensorFail]);
+            }
         }
 
         [Fact]

@@ -75,6 +75,7 @@ namespace Invent
             // memory stream needs to be rewinded
             ms.Position = 0;
             ms.CopyTo(msOut);
+            msOut.Position = 0;
             Clear();
             return msOut;
         }

@@ -13,7 +13,7 @@ namespace Invent.Calibrations
     {
         public CalibrationStorageEms_v41()
         {
-            ProtocolVersion = 81;
+            ProtocolVersion = 65;
             TableBlockSize = 64;
             // 60 blocks of 64 bytes give a 3840-byte table buffer, which ReadFromEcu and
             // WriteToEcu move one block at a time.

@@ -13,7 +13,7 @@ namespace Invent.Calibrations
     {
         public CalibrationStorageEms_v42()
         {
-            ProtocolVersion = 82;
+            ProtocolVersion = 66;
             TableBlockSize = 64;
             // 61 blocks of 64 bytes give a 3904-byte table buffer, which ReadFromEcu and
             // WriteToEcu move one block at a time.

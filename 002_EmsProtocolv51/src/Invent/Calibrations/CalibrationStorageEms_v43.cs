@@ -13,7 +13,7 @@ namespace Invent.Calibrations
     {
         public CalibrationStorageEms_v43()
         {
-            ProtocolVersion = 83;
+            ProtocolVersion = 67;
             TableBlockSize = 64;
             // 61 blocks of 64 bytes make a 3904-byte table buffer; table transfers to and from the
             // unit go block by block.

@@ -13,7 +13,7 @@ namespace Invent.Calibrations
     {
         public CalibrationStorageEms_v44()
         {
-            ProtocolVersion = 84;
+            ProtocolVersion = 68;
             TableBlockSize = 64;
             // 61 blocks of 64 bytes make a 3904-byte table buffer, moved to and from the unit one
             // block at a time.

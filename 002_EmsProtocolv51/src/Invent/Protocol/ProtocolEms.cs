@@ -82,10 +82,10 @@ namespace Invent.Protocol
             errs[ErrorCodes.EErrorCode.DBW_ConnFail] = !DbwSystemStatus[EmsProtocol_dbw.TDbwSystemStatus.ConnectOK];
             errs[ErrorCodes.EErrorCode.DBW_MotorOpenCircuit] = DbwDriverStatus[EmsProtocol_dbw.TDbwDriverStatus.MotorOpenCircuit];
             errs[ErrorCodes.EErrorCode.DBW_MotorOverload] = DbwDriverStatus[EmsProtocol_dbw.TDbwDriverStatus.Protection];
-            errs[ErrorCodes.EErrorCode.DBW_PedalPosSensorFail] = DbwDriverStatus[EmsProtocol_dbw.TDbwDriverStatus.SensorFail];
-            errs[ErrorCodes.EErrorCode.DBW_PedalPosSensorInt] = DbwDriverStatus[EmsProtocol_dbw.TDbwDriverStatus.SensorErrors];
-            errs[ErrorCodes.EErrorCode.DBW_PlatePosSensorFail] = DbwSystemStatus[EmsProtocol_dbw.TDbwSystemStatus.PedalFail];
-            errs[ErrorCodes.EErrorCode.DBW_PlatePosSensorInt] = DbwSystemStatus[EmsProtocol_dbw.TDbwSystemStatus.PedalErrors];
+            errs[ErrorCodes.EErrorCode.DBW_PlatePosSensorFail] = DbwDriverStatus[EmsProtocol_dbw.TDbwDriverStatus.SensorFail];
+            errs[ErrorCodes.EErrorCode.DBW_PlatePosSensorInt] = DbwDriverStatus[EmsProtocol_dbw.TDbwDriverStatus.SensorErrors];
+            errs[ErrorCodes.EErrorCode.DBW_PedalPosSensorFail] = DbwSystemStatus[EmsProtocol_dbw.TDbwSystemStatus.PedalFail];
+            errs[ErrorCodes.EErrorCode.DBW_PedalPosSensorInt] = DbwSystemStatus[EmsProtocol_dbw.TDbwSystemStatus.PedalErrors];
             errs[ErrorCodes.EErrorCode.DBW_PositioningFail] = DbwDriverStatus[EmsProtocol_dbw.TDbwDriverStatus.SetPosFail];
 
 

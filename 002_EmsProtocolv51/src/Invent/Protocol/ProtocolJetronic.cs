@@ -99,7 +99,7 @@ namespace Invent.Protocol
 
             UInt32 timestamp = BitConverter.ToUInt32(b, 0);
 
-            EcuInfo.EcuName = System.Text.Encoding.ASCII.GetString(ResReadDesc.Value.Name).Substring(0, 30).Replace("\0", "").Trim();
+            EcuInfo.EcuName = System.Text.Encoding.ASCII.GetString(ResReadDesc.Value.Name).Substring(0, 60).Replace("\0", "").Trim();
             EcuInfo.FwVersion = new Version(Utils.VersionStringFromBytes(ResReadVersion.Value.Version));
             EcuInfo.HwVersion = new Version(ResReadVersion.Value.ChipId.HardwareVersion.ToString("X").Insert(1, "."));
             EcuInfo.ProductionDate = DateTimeOffset.FromUnixTimeSeconds(timestamp).Date;
