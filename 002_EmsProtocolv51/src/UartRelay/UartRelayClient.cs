@@ -13,6 +13,7 @@ namespace UartRelay
         private bool _isHost;
         private string _previousConnectionId;
         private string _accessCode;
+        private Task _sending = Task.CompletedTask;
         
         public event Action<byte[]> DataReceived;
         public event Action<string> StatusChanged;
@@ -61,11 +62,13 @@ namespace UartRelay
                 
                 if (_isHost)
                 {
-                    await RegisterAsHostAsync();
+                    await _connection.InvokeAsync("RegisterAsHost", _accessCode);
+                    StatusChanged?.Invoke($"Access code: {_accessCode}");
                 }
                 else if (!string.IsNullOrEmpty(_previousConnectionId))
                 {
                     await AttemptClientReconnectionAsync();
+                    _previousConnectionId = _connection.ConnectionId;
                 }
             };
 
@@ -95,14 +98,16 @@ namespace UartRelay
             _accessCode = accessCode;
             _previousConnectionId = null;
             await _connection.InvokeAsync("ConnectAsClient", accessCode);
+            _previousConnectionId = _connection.ConnectionId;
         }
 
-        private async Task AttemptClientReconnectionAsync()
+        private async Task<bool> AttemptClientReconnectionAsync()
         {
             try
             {
                 StatusChanged?.Invoke("Attempting reconnection...");
                 await _connection.InvokeAsync("ReconnectClient", _previousConnectionId);
+                return true;
             }
             catch (Exception ex)
             {
@@ -113,6 +118,7 @@ namespace UartRelay
                     try
                     {
                         await _connection.InvokeAsync("ConnectAsClient", _accessCode);
+                        return true;
                     }
                     catch (Exception ex2)
                     {
@@ -120,14 +126,15 @@ namespace UartRelay
                     }
                 }
             }
+            return false;
         }
 
         private void OnUartDataReceived(byte[] data)
         {
             if (_connection?.State == HubConnectionState.Connected)
             {
-                // Send data without blocking UART reader
-                _ = Task.Run(async () =>
+                // Send data without blocking UART reader, each chunk after the one before it
+                _sending = _sending.ContinueWith(async _ =>
                 {
                     try
                     {
@@ -137,7 +144,7 @@ namespace UartRelay
                     {
                         StatusChanged?.Invoke($"Send error: {ex.Message}");
                     }
-                });
+                }).Unwrap();
             }
         }
 
@@ -147,9 +154,11 @@ namespace UartRelay
             DataReceived?.Invoke(data);
         }
 
-        public void RegenerateAccessCode()
+        public async Task RegenerateAccessCode()
         {
             _accessCode = GenerateAccessCode();
+            if (_isHost)
+                await _connection.InvokeAsync("RegisterAsHost", _accessCode);
         }
 
         private string GenerateAccessCode()
@@ -183,8 +192,7 @@ namespace UartRelay
                 
             try
             {
-                await AttemptClientReconnectionAsync();
-                return true;
+                return await AttemptClientReconnectionAsync();
             }
             catch
             {
