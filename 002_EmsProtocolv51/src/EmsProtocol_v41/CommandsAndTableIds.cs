@@ -79,7 +79,7 @@ namespace EmsProtocol_v41
         public byte Type;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 12)]
         public byte[] Version;
-        public TBrareLin ChipId;
+        public TChipId ChipId;
     };
 
     [StructLayout(LayoutKind.Sequential, Pack = 1)]

@@ -585,7 +585,7 @@ public enum TInputFunc:int
     ifCount=20
 }
 [StructLayout(LayoutKind.Sequential, Pack=1)]
-public struct TBrareLin
+public struct TChipId
 {
     public byte ProductId;
     public byte BootVersion;

@@ -665,7 +665,7 @@ namespace EmsProtocol_v42
     };
 
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    public struct TBrareLin
+    public struct TChipId
     {
         public byte ProductId;
         public byte BootVersion;

@@ -290,7 +290,7 @@ public enum TInputFunc : int
 }
 
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
-public struct TBrareLin
+public struct TChipId
 {
     public byte ProductId;
     public byte BootVersion;
@@ -753,7 +753,7 @@ public struct TResReadVersion
     public byte Type;
     [MarshalAs(UnmanagedType.ByValArray, SizeConst = 12)]
     public byte[] Version;
-    public TBrareLin ChipId;
+    public TChipId ChipId;
 }
 
 [StructLayout(LayoutKind.Sequential, Pack = 1)]

@@ -1364,7 +1364,7 @@ namespace EmsProtocol_v44
     }
 
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    public struct TBrareLin
+    public struct TChipId
     {
         public byte ProductId;
         public byte BootVersion;

@@ -30,7 +30,7 @@ namespace EmsProtocol_v44
 		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 12)]
 		public byte[] Version;
 
-		public TBrareLin ChipId;
+		public TChipId ChipId;
 	}//TResReadVersion
 
 	/// <summary>

@@ -11,6 +11,6 @@ namespace EmsProtocol_v51 {
         public byte Type;   // 241
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 12)]
         public byte[] Version;
-        public TBrareLin ChipId;
+        public TChipId ChipId;
     }
 }

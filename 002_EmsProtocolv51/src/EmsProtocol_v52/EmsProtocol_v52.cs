@@ -513,7 +513,7 @@ namespace EmsProtocol_v52
     //-------- For Bootloader ---------
 
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    public struct TBrareLin
+    public struct TChipId
     {
         public byte ProductId;
         public byte BootVersion;
@@ -556,7 +556,7 @@ namespace EmsProtocol_v52
         public byte Type;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 12)]
         public byte[] Version;
-        public TBrareLin ChipId;
+        public TChipId ChipId;
     };
 
     [StructLayout(LayoutKind.Sequential, Pack = 1)]

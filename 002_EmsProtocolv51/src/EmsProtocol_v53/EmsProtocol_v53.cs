@@ -680,7 +680,7 @@ namespace EmsProtocol_v53
 	}
 
 	[StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Ansi)]
-	public struct TBrareLin
+	public struct TChipId
 	{
 		public byte ProductId;
 		public byte BootVersion;

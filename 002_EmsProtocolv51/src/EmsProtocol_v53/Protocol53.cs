@@ -338,7 +338,7 @@ namespace EmsProtocol_v53
         public byte Length;
         public byte Type;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 12)]public byte[] Version;
-        public TBrareLin ChipId;
+        public TChipId ChipId;
     }
 
     [StructLayout(LayoutKind.Sequential, Pack = 1)]

@@ -217,7 +217,7 @@ namespace EmsProtocol_v54
 	}
 
 	[StructLayout(LayoutKind.Sequential, Pack = 0x1)]
-	public struct TBrareLin
+	public struct TChipId
 	{
 		public byte ProductId;
 		public byte BootVersion;
@@ -684,7 +684,7 @@ namespace EmsProtocol_v54
 		public byte Type;
 		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 0x0C)]
 		public byte[] Version;
-		public TBrareLin ChipId;
+		public TChipId ChipId;
 	}
 
 	[StructLayout(LayoutKind.Sequential, Pack = 0x1)]

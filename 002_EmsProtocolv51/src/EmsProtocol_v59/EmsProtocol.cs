@@ -734,7 +734,7 @@ namespace EmsProtocol_v59
         public byte Type;
     }
 
-    // TBrareLin
+    // TChipId
     public enum TFeatures : byte
     {
         Ignition, // 0x01
@@ -747,7 +747,7 @@ namespace EmsProtocol_v59
     }
 
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    public unsafe struct TBrareLin
+    public unsafe struct TChipId
     {
         public byte ProductId;
         public byte BootVersion;     //boot loader version
@@ -773,7 +773,7 @@ namespace EmsProtocol_v59
         public byte Type;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 12)]
         public byte[] Version;
-        public TBrareLin ChipId;
+        public TChipId ChipId;
     }
 
     // Tables

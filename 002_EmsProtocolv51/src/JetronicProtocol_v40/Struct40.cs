@@ -228,7 +228,7 @@ namespace JetronicProtocol_v40
     /// Информация о чипе и плате
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    public struct TBrareLin
+    public struct TChipId
     {
         public byte ProductId;
         public byte BootVersion;
@@ -484,7 +484,7 @@ namespace JetronicProtocol_v40
         public byte Type;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 12)]
         public byte[] Version;
-        public TBrareLin ChipId;
+        public TChipId ChipId;
     }
 
     [StructLayout(LayoutKind.Sequential, Pack = 1)]

@@ -5,7 +5,7 @@ namespace EmsProtocol_v51 {
      * Microcontroller identification (16 bytes)
      */
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    public struct TBrareLin
+    public struct TChipId
     {
         public byte ProductId;           // Must be 0x02
         public byte BootVersion;         // Required bootloader
