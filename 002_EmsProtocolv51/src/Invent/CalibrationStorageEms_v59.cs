@@ -32,7 +32,7 @@ namespace Invent
                     SysLog.WriteLine($"{nameof(InventTables)} {item.Name} - {item.SizeBytes} bytes");
                 }
 
-                TableStorage = new byte[54 * 64];
+                TableStorage = new byte[TableBlockSize * TableBlockCount];
                 Tables = new InventTables();
             }
 

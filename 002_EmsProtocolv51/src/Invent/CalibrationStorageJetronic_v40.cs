@@ -26,7 +26,7 @@ namespace Invent
                     ParamStorage.Add(new byte[item.SizeBytes]);
                 }
 
-                TableStorage = new byte[28 * 64];
+                TableStorage = new byte[TableBlockSize * TableBlockCount];
                 Tables = new InventTables();
             }
 
