@@ -18,7 +18,7 @@ namespace Invent.Protocol
         }
         public async Task<bool> IsEcuConnected()
         {
-            SysLog.WriteLine(new string[] { "Checking for Jetronic Ecu Connected" });
+            SysLog.WriteLine("Checking for Jetronic Ecu Connected");
             EcuInfo.ProtocolVersion = new Version(4, 0);
             var resp = await SendRequest<JetronicProtocol_v40.TPacketType, JetronicProtocol_v40.TReqReadVersion, JetronicProtocol_v40.TResReadVersion>(JetronicProtocol_v40.TPacketType.REQ_VERSION, new JetronicProtocol_v40.TReqReadVersion());
             bool connected = resp != null;
@@ -28,7 +28,7 @@ namespace Invent.Protocol
                 EcuInfo.ProtocolVersion = new Version(strver);
             }
             
-            SysLog.WriteLine(new string[] { string.Format("Jetronic ECU Connected status: {0} {1}", connected, EcuInfo.ProtocolVersionCode) });
+            SysLog.WriteLine(string.Format("Jetronic ECU Connected status: {0} {1}", connected, EcuInfo.ProtocolVersionCode));
 
             return connected;
         }
@@ -63,7 +63,6 @@ namespace Invent.Protocol
 
             var errs = FlagValues.Errors;
             var flags = FlagValues.Flags;
-            errs[ErrorCodes.EErrorCode.MAP] = Errors[JetronicProtocol_v40.TErrors.MapFail];
             errs[ErrorCodes.EErrorCode.MAP] = Errors[JetronicProtocol_v40.TErrors.MapFail];
             errs[ErrorCodes.EErrorCode.CLT] = Errors[JetronicProtocol_v40.TErrors.CltFail];
             errs[ErrorCodes.EErrorCode.LAMBDA] = Errors[JetronicProtocol_v40.TErrors.LambdaFail];
@@ -160,8 +159,7 @@ namespace Invent.Protocol
             for(int i = 0; i < cnt; i++)
             {
                 byte raw = resp.Value.Data[i];
-                int? _f = fm(raw) > 0 ? fn(raw) : (int?)null;
-                l.Add(_f);
+                l.Add(AdaptationMultiplier(raw) > 0 ? AdaptationValue(raw) : null);
             }
             return l;   
         }
@@ -178,7 +176,7 @@ namespace Invent.Protocol
         /// Adaptation multiplicator - lowest 3 bits of the byte
         /// </summary>
         /// <param name="cell">raw byte read from adaptation memory</param>
-        internal static int fm(byte cell)
+        internal static int AdaptationMultiplier(byte cell)
         {
             return (cell & 0x07);
         }
@@ -186,7 +184,7 @@ namespace Invent.Protocol
         /// Adaptation value - 0 - 31, centered at 15. Therefore, value = upper 5 bits of byte - 15
         /// </summary>
         /// <param name="cell">raw byte read from adaptation memory</param>
-        internal static int fn(byte cell)
+        internal static int AdaptationValue(byte cell)
         {
             return (cell >> 3) - 15;
         }
