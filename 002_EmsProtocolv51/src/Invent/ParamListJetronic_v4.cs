@@ -4,9 +4,6 @@ using static Invent.CalibrationStorageItem;
 using ElroRio.Locale;
 using Invent.Protocol;
 
-using MEParamField = System.String;
-using MERecordStruct = System.Type;
-using MEDefaultStorageIndex = System.Int32;
 using static Invent.Calibrations.ParamListBase;
 
 namespace Invent

@@ -31,7 +31,7 @@ namespace Invent
 
         public static void DeleteFilesInFolder(string path)
         {
-            var directoryInfo = new DirectoryInfo(path.ToString());
+            var directoryInfo = new DirectoryInfo(path);
             foreach (var fileInfo in directoryInfo.GetFiles())
                 fileInfo.Delete();
         }
@@ -57,9 +57,8 @@ namespace Invent
         public static void Swap<T>(ref T a, ref T b)
         {
             var c = a;
-            var d = b;
+            a = b;
             b = c;
-            a = d;
         }
 
         /// <summary>

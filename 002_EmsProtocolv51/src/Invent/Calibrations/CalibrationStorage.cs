@@ -90,7 +90,7 @@ namespace Invent.Calibrations
             // ["Off","On"]; a string of five characters or fewer leaves the list empty.
             if (ItemsListCsv.Length > 5)
             {
-                ItemsList = ItemsListCsv.Substring(1, ItemsListCsv.Length - 1 - 1).Split("','").ToList();
+                ItemsList = ItemsListCsv.Substring(1, ItemsListCsv.Length - 2).Split("','").ToList();
             }
 
             FinishConstructor();
@@ -131,7 +131,7 @@ namespace Invent.Calibrations
                 // Read-modify-write through RawValue changes only this bit and keeps the other
                 // flags in the same byte.
                 long mask = (1L << bitNo);
-                if (value == true)
+                if (value)
                     RawValue |= mask;
                 else
                     RawValue &= ~mask;

@@ -438,7 +438,7 @@ namespace Invent.Protocol
                 val["Vvt2bCurrAngle"] = br.ReadSByte();   // 0x06 Vvt Cyl7,8 Current Angle
                 val["TcsCorr"] = br.ReadByte();     // 0x07 Скользящие обороты TCS
                 // Byte times two like MapKpa: 75 gives 150.
-                val["BackPKpa"] = (double)(br.ReadByte()) *2;    // 0x08 Давление за турбиной[кПа]
+                val["BackPKpa"] = br.ReadByte() * 2;    // 0x08 Давление за турбиной[кПа]
             }
             /// <summary>
             /// Page 4 holds four unsigned 16-bit values in bytes 0–7; bytes 8 and 9 of the page are
@@ -741,7 +741,7 @@ namespace Invent.Protocol
                 val["Vvt2bCurrAngle"] = br.ReadSByte();   // 0x06 Vvt Cyl7,8 Current Angle
                 val["TcsCorr"] = br.ReadByte();     // 0x07 Скользящие обороты TCS
                 // Raw 100 gives 200.
-                val["BackPKpa"] = (double)(br.ReadByte()) *2;    // 0x08 Давление за турбиной[кПа]
+                val["BackPKpa"] = br.ReadByte() * 2;    // 0x08 Давление за турбиной[кПа]
             }
             /// <summary>
             /// Page 4 adds FuelComposition at byte 8 after the four 16-bit values; bytes 9–10 are
@@ -1009,7 +1009,7 @@ namespace Invent.Protocol
                 val["InjAirChargeCorr"] = br.ReadSByte();  // 0x08 Коррекция по температуре воздуха T-Air
                 val["Speed2"] = br.ReadByte();       // 0x09 Скорость [км/ч]
                 // Byte times two: 120 gives 240.
-                val["BackPKpa"] = (double)(br.ReadByte()) *2;    // 0x08 Давление за турбиной[кПа]
+                val["BackPKpa"] = br.ReadByte() * 2;    // 0x08 Давление за турбиной[кПа]
 
             }
             /// <summary>
@@ -1313,7 +1313,7 @@ namespace Invent.Protocol
                 val["AirChargeT"] = br.ReadSByte();    // 0x07 Темпер. воздуха после воздушного фильтра [грд]
                 val["InjAirChargeCorr"] = br.ReadSByte();  // 0x08 Коррекция по температуре воздуха T-Air
                 val["Speed2"] = br.ReadByte();       // 0x09 Скорость [км/ч]
-                val["BackPKpa"] = (double)(br.ReadByte()) *2;    // 0x08 Давление за турбиной[кПа]
+                val["BackPKpa"] = br.ReadByte() * 2;    // 0x08 Давление за турбиной[кПа]
 
             }
             /// <summary>
@@ -1625,7 +1625,7 @@ namespace Invent.Protocol
                 val["Vvt1bCurrAngle"] = br.ReadSByte();   // 0x05 Vvt Cyl5,6 Current Angle
                 val["Vvt2bCurrAngle"] = br.ReadSByte();   // 0x06 Vvt Cyl7,8 Current Angle
                 val["TcsCorr"] = br.ReadByte();     // 0x07 Скользящие обороты TCS
-                val["BackPKpa"] = (double)(br.ReadByte()) *2;    // 0x08 Давление за турбиной[кПа]
+                val["BackPKpa"] = br.ReadByte() * 2;    // 0x08 Давление за турбиной[кПа]
             }
             /// <summary>
             /// Page 4: bytes 0–7 only.
@@ -1890,7 +1890,7 @@ namespace Invent.Protocol
                 val["Vvt1bCurrAngle"] = br.ReadSByte();   // 0x05 Vvt Cyl5,6 Current Angle
                 val["Vvt2bCurrAngle"] = br.ReadSByte();   // 0x06 Vvt Cyl7,8 Current Angle
                 val["TcsCorr"] = br.ReadByte();     // 0x07 Скользящие обороты TCS
-                val["BackPKpa"] = (double)(br.ReadByte()) *2;    // 0x08 Давление за турбиной[кПа]
+                val["BackPKpa"] = br.ReadByte() * 2;    // 0x08 Давление за турбиной[кПа]
             }
             /// <summary>
             /// Page 4: four 16-bit values and FuelComposition at byte 8.
@@ -2143,7 +2143,7 @@ namespace Invent.Protocol
                 val["InjAirChargeCorr"] = br.ReadSByte();  // 0x08 Коррекция по температуре воздуха T-Air
                 val["Speed2"] = br.ReadByte();       // 0x09 Скорость [км/ч]
                 // Byte times two: 90 gives 180.
-                val["BackPKpa"] = (double)(br.ReadByte()) *2;    // 0x08 Давление за турбиной[кПа]
+                val["BackPKpa"] = br.ReadByte() * 2;    // 0x08 Давление за турбиной[кПа]
 
             }
             /// <summary>
@@ -2435,7 +2435,7 @@ namespace Invent.Protocol
                 val["AirChargeT"] = br.ReadSByte();    // 0x07 Темпер. воздуха после воздушного фильтра [грд]
                 val["InjAirChargeCorr"] = br.ReadSByte();  // 0x08 Коррекция по температуре воздуха T-Air
                 val["Speed2"] = br.ReadByte();       // 0x09 Скорость [км/ч]
-                val["BackPKpa"] = (double)(br.ReadByte()) *2;    // 0x08 Давление за турбиной[кПа]
+                val["BackPKpa"] = br.ReadByte() * 2;    // 0x08 Давление за турбиной[кПа]
 
             }
             /// <summary>
@@ -2738,7 +2738,7 @@ namespace Invent.Protocol
                 val["Vvt1bCurrAngle"] = br.ReadSByte();   // 0x05 Vvt Cyl5,6 Current Angle
                 val["Vvt2bCurrAngle"] = br.ReadSByte();   // 0x06 Vvt Cyl7,8 Current Angle
                 val["TcsCorr"] = br.ReadByte();     // 0x07 Скользящие обороты TCS
-                val["BackPKpa"] = (double)(br.ReadByte()) *2;    // 0x08 Давление за турбиной[кПа]
+                val["BackPKpa"] = br.ReadByte() * 2;    // 0x08 Давление за турбиной[кПа]
             }
             /// <summary>
             /// Page 4: FuelComposition at byte 8.
