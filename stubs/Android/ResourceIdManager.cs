@@ -1,5 +1,5 @@
 // Stand-in for the Android runtime's ResourceIdManager: the one Android call that
-// 001_DashboardDroid's generated Resource class makes. It lets that part build off Android;
+// DashboardDroid's generated Resource class makes. It lets that part build off Android;
 // on a device the real runtime updates the resource ids.
 namespace Android.Runtime
 {
