@@ -62,8 +62,7 @@ namespace UartRelay
                 
                 if (_isHost)
                 {
-                    await _connection.InvokeAsync("RegisterAsHost", _accessCode);
-                    StatusChanged?.Invoke($"Access code: {_accessCode}");
+                    await ShareAccessCodeAsync();
                 }
                 else if (!string.IsNullOrEmpty(_previousConnectionId))
                 {
@@ -88,6 +87,11 @@ namespace UartRelay
         {
             _isHost = true;
             _accessCode = GenerateAccessCode();
+            await ShareAccessCodeAsync();
+        }
+
+        private async Task ShareAccessCodeAsync()
+        {
             await _connection.InvokeAsync("RegisterAsHost", _accessCode);
             StatusChanged?.Invoke($"Access code: {_accessCode}");
         }
